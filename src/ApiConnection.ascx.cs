@@ -134,7 +134,7 @@ namespace EvriRen.Modules.LanraVexNews.Administration
         /// values would have to be cleared and entered again.
         /// </summary>
         private const string EncryptionSaltValue = "YOUR_SALT_VALUE";
-        private const string EncryptionHashAlgorithm = "YOUR_HASH_ALGORITHM";
+        private const string EncryptionHashAlgorithm = "SHA1";
         private const int EncryptionPasswordIterations = 2;
         private const string EncryptionInitVector = "YOUR_INIT_VECTOR";
         private const int EncryptionKeySize = 128;
