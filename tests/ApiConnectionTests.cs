@@ -45,6 +45,7 @@ public class Site : IDisposable
 /// <summary>The API connections screen as a browser uses it: GET the page, post a button back with the form's fields.</summary>
 public class ApiConnectionTests : IClassFixture<Site>
 {
+    private const string Settings = "site/App_Data/LanraVexNewsPortal0.xml";
     private string user = "admin";
 
     public static readonly object[][] Providers =
@@ -76,6 +77,16 @@ public class ApiConnectionTests : IClassFixture<Site>
         string page = Get();
         Assert.DoesNotContain("tbxLinkedInClientID", page);
         Assert.DoesNotContain("ctl=ApiConnection", page);
+    }
+
+    [Fact]
+    public void APairWithAHalfMissingStaysEmpty()
+    {
+        Post("btnSaveLinkedIn", "tbxLinkedInClientID", "li-client", "tbxLinkedInClientSecret", "li-secret");
+        XDocument settings = XDocument.Load(Site.Root + Settings);
+        settings.Root.Element("LinkedInClientSecret").Value = "";
+        settings.Save(Site.Root + Settings);
+        Assert.Equal("", Box(Get(), "tbxLinkedInClientID"));
     }
 
     [Theory, MemberData(nameof(Providers))]
@@ -154,7 +165,7 @@ public class ApiConnectionTests : IClassFixture<Site>
 
     private static string Stored(string field)
     {
-        string file = Site.Root + "site/App_Data/LanraVexNewsPortal0.xml";
+        string file = Site.Root + Settings;
         return File.Exists(file) ? (string)XDocument.Load(file).Root.Element(field) ?? "" : "";
     }
 
