@@ -16,7 +16,6 @@ namespace TweetSharp
     public class OAuthRequestToken
     {
         public string Token { get; set; } = "";
-        public string TokenSecret { get; set; }
     }
 
     public class TwitterService
@@ -55,7 +54,7 @@ namespace TweetSharp
                 using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
                     var answer = HttpUtility.ParseQueryString(reader.ReadToEnd());
-                    return new OAuthRequestToken { Token = answer["oauth_token"] ?? "", TokenSecret = answer["oauth_token_secret"] };
+                    return new OAuthRequestToken { Token = answer["oauth_token"] ?? "" };
                 }
             }
             catch (WebException)
