@@ -23,7 +23,7 @@ namespace EvriRen.Modules.LanraVexNews
                 controls.Add("ApproveComments");
             if (approveArticles)
                 controls.Add("ApproveArticles");
-            if (userInfo.IsSuperUser || userInfo.IsInRole(portalSettings.AdministratorRoleName))
+            if (PermissionsController.IsAdministrator(portalSettings, userInfo))
                 controls.Add("ApiConnection");
 
             string resourceFile = LocalizationHelper.GetResxFile(controlPath + "App_LocalResources/AdminTopButtons", customResxFolder);

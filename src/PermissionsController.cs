@@ -11,11 +11,16 @@ namespace EvriRen.Modules.LanraVexNews
             public bool ApproveComments;
         }
 
-        /// <summary>Superusers and members of the portal's administrator role may do both.</summary>
         public Permissions GetPermissions(PortalSettings portalSettings, UserInfo userInfo, SettingsController.NewsModuleSettings moduleSettings)
         {
-            bool admin = userInfo.IsSuperUser || userInfo.IsInRole(portalSettings.AdministratorRoleName);
+            bool admin = IsAdministrator(portalSettings, userInfo);
             return new Permissions { AddEditCategories = admin, ApproveComments = admin };
+        }
+
+        /// <summary>A superuser or a member of the portal's administrator role.</summary>
+        internal static bool IsAdministrator(PortalSettings portalSettings, UserInfo userInfo)
+        {
+            return userInfo.IsSuperUser || userInfo.IsInRole(portalSettings.AdministratorRoleName);
         }
     }
 }
