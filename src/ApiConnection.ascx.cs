@@ -25,7 +25,7 @@ using EvriRen.Modules.LanraVexNews.Common.View;
 using DotNetNuke.Framework;
 using DotNetNuke;
 
-using Facebook235;
+using Facebook;
 
 using TweetSharp;
 
@@ -331,11 +331,11 @@ namespace EvriRen.Modules.LanraVexNews.Administration
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-            Facebook235.FacebookClient fb = new Facebook235.FacebookClient();
+            Facebook.FacebookClient fb = new Facebook.FacebookClient();
 
             try
             {
-                Facebook235.FacebookClient facebookClient = new Facebook235.FacebookClient();
+                Facebook.FacebookClient facebookClient = new Facebook.FacebookClient();
 
                 // This uses the client_credentials grant, which only succeeds for a matching app
                 // ID and secret. If the call throws, the catch block handles it. If the result is
@@ -350,7 +350,7 @@ namespace EvriRen.Modules.LanraVexNews.Administration
 
                 // Reading tokens["access_token"] here is what sends a response without a token to
                 // the catch block.
-                Facebook235.FacebookClient app = new Facebook235.FacebookClient(tokens["access_token"].ToString());
+                Facebook.FacebookClient app = new Facebook.FacebookClient(tokens["access_token"].ToString());
 
                 lblSaveInfo.Text = "The facebook credentials are correct.";
                 lblSaveInfo.CssClass = "NormalBold";

@@ -1,4 +1,4 @@
-// Stand-in for the Facebook235 library, which no registry serves: only the members the module
+// Stand-in for the Facebook library, which no registry serves: only the members the module
 // calls. Get sends a real GET to the Graph API at the scheme, host and port of the
 // "FacebookGraphUrl" setting (Facebook's by default).
 using System;
@@ -10,7 +10,7 @@ using System.Net;
 using System.Web;
 using System.Web.Script.Serialization;
 
-namespace Facebook235
+namespace Facebook
 {
     public class FacebookClient
     {
