@@ -209,7 +209,7 @@ namespace EvriRen.Modules.LanraVexNews.Administration
                     {
                         // A PortalID of -1 means no settings row exists for this portal yet, so
                         // there is nothing to decrypt.
-                        if (PortalSettings.PortalID != -1)
+                        if (PortalSettings.PortalID != Null.NullInteger)
                         {
                             // A pair is decrypted only when both halves are stored. If one half is
                             // empty, both boxes stay empty. The delete handlers rely on this by
@@ -290,10 +290,9 @@ namespace EvriRen.Modules.LanraVexNews.Administration
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
             TweetSharp.TwitterService service = new TweetSharp.TwitterService(tbConsumerKey.Text, tbConsumerSecret.Text);
-            OAuthRequestToken requestToken = new OAuthRequestToken();
             // Asking for a request token is how the key and secret are checked. Twitter only
             // issues a token to a valid consumer pair.
-            requestToken = service.GetRequestToken();
+            OAuthRequestToken requestToken = service.GetRequestToken();
 
             // A token shorter than three characters counts as a failed login. Nothing is written
             // in that case, so the credentials stored earlier stay as they were.
@@ -330,8 +329,6 @@ namespace EvriRen.Modules.LanraVexNews.Administration
             bool success = true;
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-
-            Facebook.FacebookClient fb = new Facebook.FacebookClient();
 
             try
             {
